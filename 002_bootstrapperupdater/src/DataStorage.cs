@@ -1,0 +1,101 @@
+using Newtonsoft.Json;
+using System;
+using System.Text;
+using System.IO;
+
+namespace bootstrapper.updater
+{
+    public class DataStorage
+    {
+        private static object syncRoot = new Object();
+        private static DataStorage instance = null;
+
+        public static DataStorage GetInstance()
+        {
+            if (instance != null)
+            {
+                return instance;
+            }
+
+            lock(syncRoot)
+            {
+                if (instance != null)
+                {
+                    return instance;
+                }
+
+                instance = new DataStorage();
+                return instance;
+            }
+        }
+
+        private DataStorage()
+        {
+        }
+
+        public T LoadObjectFromJsonFile<T>(string fileName) where T : class
+        {
+            string jsonStr = LoadJsonFile(fileName);
+
+            //判断jsonStr是否为空
+            if (jsonStr.Equals(""))
+            {
+                return null;
+            }
+
+            T obj = JsonConvert.DeserializeObject<T>(jsonStr);
+
+            return obj;
+        }
+
+        public void SaveToJsonFile(object obj, string fileName)
+        {
+            string jsonStr = JsonConvert.SerializeObject(obj);
+
+            string sFilePath = FileUtils.GetFilePath(fileName);
+            if (!Directory.Exists(sFilePath))
+            {
+                Directory.CreateDirectory(sFilePath);
+            }
+            FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write); //可以写入
+
+            try
+            {
+                byte[] writeBytes = Encoding.UTF8.GetBytes(jsonStr);
+                fs.Write(writeBytes, 0, writeBytes.Length);
+            }
+            finally
+            {
+                fs.Close();
+            }
+        }
+
+        private string LoadJsonFile(string fileName)
+        {
+            if (!File.Exists(fileName))
+            {
+                return "";
+            }
+
+            FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+            try
+            {
+                byte[] bytes = new byte[fs.Length];
+                fs.Read(bytes, 0, bytes.Length);
+
+                if (bytes.Length > 3 && bytes[0] == 0xEF)
+                {
+                    bytes[0] = (byte)0x20;
+                    bytes[1] = (byte)0x20;
+                    bytes[2] = (byte)0x20;
+                }
+
+                return Encoding.UTF8.GetString(bytes);
+            }
+            finally
+            {
+                fs.Close();
+            }
+        }
+    }
+}
