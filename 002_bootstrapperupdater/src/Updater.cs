@@ -7,17 +7,6 @@ using System.Text;
 
 namespace bootstrapper.updater
 {
-    /// <summary>
-    /// 更新状态
-    /// </summary>
-    public enum CheckUpdateResult
-    {
-        NoUpdate,    // 不用更新
-        Recommend,   // 推荐更新，取决于recommendCallback的实现
-        Force,       // 强制更新
-        Error,       // 不确定原因
-    }
-
     public class Updater
     {
         string localDir;

@@ -1,0 +1,6 @@
+namespace bootstrapper.updater
+{
+    public interface IZipHelper : IZip, IUnZip
+    {
+    }
+}
