@@ -14,7 +14,8 @@ namespace Bootstrapper.Tests
             Manifest manifest = new Manifest() { version = "1.0", whatsnew = "first", recommendUpgrade = "^0\\." }.LoadFileItemFromDir(source, "\\.log$");
             Assert.Equal(new[] { "a.txt", "sub/b.txt" }, manifest.files.Select(f => f.name).OrderBy(n => n));
             Assert.Equal(FileUtils.GetFileSha1(Path.Combine(source, "a.txt")), manifest.files.Single(f => f.name == "a.txt").sha1);
-            Assert.Equal(3, new Manifest().LoadFileItemFromDir(source).files.Count);
+            Manifest unfiltered = new Manifest().LoadFileItemFromDir(source + Path.DirectorySeparatorChar);
+            Assert.Equal(new[] { "a.txt", "debug.log", "sub/b.txt" }, unfiltered.files.Select(f => f.name).OrderBy(n => n));
 
             string versionDir = Path.Combine(SiteServer.NewTempDir(), "1.0");
             manifest.SaveToDir(versionDir);

@@ -41,7 +41,7 @@ namespace bootstrapper.updater
                 Directory.CreateDirectory(dirPath);
             }
 
-            string rootPathStr = new DirectoryInfo(dirPath).FullName;
+            string rootPathStr = new DirectoryInfo(dirPath).FullName.TrimEnd(new char[] { '/', '\\' });
             Regex ignoreFileReg = ignoreFileRegex == null ? null : new Regex(ignoreFileRegex);
             List<string> fileList = FileUtils.ListAllFiles(rootPathStr);
             foreach (string filePath in fileList)
