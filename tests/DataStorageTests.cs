@@ -1,4 +1,5 @@
 using bootstrapper.updater;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -20,6 +21,11 @@ namespace Bootstrapper.Tests
             Assert.Equal("AB", loaded.sha1);
 
             Assert.Null(DataStorage.GetInstance().LoadObjectFromJsonFile<FileItem>(Path.Combine(dir, "none.json")));
+
+            string bare = Guid.NewGuid().ToString("N") + ".json";
+            DataStorage.GetInstance().SaveToJsonFile(new FileItem() { name = "c.txt" }, bare);
+            Assert.Equal("c.txt", DataStorage.GetInstance().LoadObjectFromJsonFile<FileItem>(bare).name);
+            File.Delete(bare);
 
             string bom = Path.Combine(dir, "bom.json");
             File.WriteAllText(bom, "{\"name\":\"b.txt\"}", new UTF8Encoding(true));

@@ -1,4 +1,5 @@
 using bootstrapper.updater;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -16,13 +17,17 @@ namespace Bootstrapper.Tests
                 File.WriteAllText(Path.Combine(site.Root, "a.txt"), "héllo");
                 Assert.Equal("héllo", Encoding.UTF8.GetString(HttpUtils.Get(site.Url + "a.txt")));
                 Assert.Equal("héllo", HttpUtils.Get(site.Url + "a.txt", "utf-8"));
+                File.WriteAllBytes(Path.Combine(site.Root, "u.txt"), Encoding.Unicode.GetBytes("héllo"));
+                Assert.Equal("héllo", HttpUtils.Get(site.Url + "u.txt", "utf-16"));
 
                 Assert.Equal("k=v", Encoding.UTF8.GetString(HttpUtils.Post(site.Url + "echo", "k=v")));
+                Assert.StartsWith("application/x-www-form-urlencoded", site.LastHeaders["Content-Type"], StringComparison.OrdinalIgnoreCase);
                 HttpUtils.Post(site.Url + "echo", "k=é", "utf-16");
                 Assert.Equal(Encoding.Unicode.GetBytes("k=é"), site.LastBody);
 
                 Assert.Equal("k=v", HttpUtils.Post(site.Url + "echo", new Dictionary<string, string>() { { "X-Token", "abc" } }, "k=v", "utf-8"));
                 Assert.Equal("abc", site.LastHeaders["X-Token"]);
+                Assert.Equal("k=é", HttpUtils.Post(site.Url + "echo", new Dictionary<string, string>(), "k=é", "utf-16"));
             }
         }
 

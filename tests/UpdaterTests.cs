@@ -18,7 +18,8 @@ namespace Bootstrapper.Tests
             using (SiteServer site = new SiteServer())
             {
                 site.Publish(SiteServer.NewDirWith("a.txt", "one", "sub/b.txt", "two"), "1.0", "^0\\.");
-                string local = Path.Combine(SiteServer.NewTempDir(), "local");
+                File.AppendAllText(Path.Combine(site.Root, "VERSION"), "\n");
+                string local = Path.Combine(SiteServer.NewTempDir(), "local") + Path.DirectorySeparatorChar;
                 bool? finished = null;
                 ConcurrentQueue<TotalProgressChangedEventArgs> progress = new ConcurrentQueue<TotalProgressChangedEventArgs>();
                 ManualResetEventSlim done = new ManualResetEventSlim();

@@ -32,6 +32,15 @@ namespace Bootstrapper.Tests
             Assert.Equal("one", File.ReadAllText(Path.Combine(work, "list", "a.txt")));
             Assert.Equal("three", File.ReadAllText(Path.Combine(work, "list", "sub", "c.txt")));
             Assert.ThrowsAny<Exception>(() => zip.UnZipFile(list, Path.Combine(work, "wrong"), "wrong"));
+
+            string flat = Path.Combine(work, "flat.zip");
+            using (ZipOutputStream zips = new ZipOutputStream(File.Create(flat)))
+            {
+                zips.PutNextEntry(new ZipEntry("sub/d.txt"));
+                zips.Write(new byte[] { 100 }, 0, 1);
+            }
+            zip.UnZipFile(flat, Path.Combine(work, "flat"));
+            Assert.Equal("d", File.ReadAllText(Path.Combine(work, "flat", "sub", "d.txt")));
         }
 
         [Fact]

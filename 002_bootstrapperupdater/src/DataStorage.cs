@@ -53,7 +53,7 @@ namespace bootstrapper.updater
             string jsonStr = JsonConvert.SerializeObject(obj);
 
             string sFilePath = FileUtils.GetFilePath(fileName);
-            if (!Directory.Exists(sFilePath))
+            if (sFilePath != "" && !Directory.Exists(sFilePath))
             {
                 Directory.CreateDirectory(sFilePath);
             }

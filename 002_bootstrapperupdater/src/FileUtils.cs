@@ -50,7 +50,7 @@ namespace bootstrapper.updater
         public static void CreateFileDirectory(string filePath)
         {
             string dirPath = GetFilePath(filePath);
-            if (!Directory.Exists(dirPath))
+            if (dirPath != "" && !Directory.Exists(dirPath))
             {
                 Directory.CreateDirectory(dirPath);
             }

@@ -84,11 +84,14 @@ namespace bootstrapper.updater
                 }
                 catch (Exception)
                 {
+                    fs.Close();
+                    File.Delete(tempLocalFullName);
                     throw;
                 }
                 finally
                 {
                     fs.Close();
+                    response.Close();
                 }
 
                 if (File.Exists(localFullPath))
@@ -108,7 +111,8 @@ namespace bootstrapper.updater
         private static string RequestString(string url, string method, Dictionary<string, string> headerData, string postData,
             string encode)
         {
-            byte[] returnByte = RequestByte(url, method, headerData, postData, ref encode);
+            string contentEncoding = encode;
+            byte[] returnByte = RequestByte(url, method, headerData, postData, ref contentEncoding);
             Encoding myEncoding;
             if (!string.IsNullOrEmpty(encode))
             {
@@ -173,7 +177,8 @@ namespace bootstrapper.updater
 
         private static string RequestString(string url, string method, string postData, string encode)
         {
-            byte[] returnByte = RequestByte(url, method, postData, ref encode);
+            string contentEncoding = encode;
+            byte[] returnByte = RequestByte(url, method, postData, ref contentEncoding);
             Encoding myEncoding;
             if (!string.IsNullOrEmpty(encode))
             {
@@ -201,7 +206,7 @@ namespace bootstrapper.updater
             request.Method = method;
             request.Timeout = Timeout;
             request.Headers.Set("Pragma", "no-cache");
-            request.ContentType = "charset=UTF-8";
+            request.ContentType = "Application/x-www-form-urlencoded;charset=UTF-8";
             if (!string.IsNullOrEmpty(postData))
             {
                 Stream stream = request.GetRequestStream();

@@ -94,8 +94,8 @@ namespace bootstrapper.updater
             {
                 return CheckUpdateResult.NoUpdate;
             }
-            Regex recommendRegex = new Regex(recommendUpgrade);
-            if (recommendRegex.IsMatch(targetVersion))
+            Regex recommendRegex = recommendUpgrade == null ? null : new Regex(recommendUpgrade);
+            if (recommendRegex != null && recommendRegex.IsMatch(targetVersion))
             {
                 return CheckUpdateResult.Recommend;
             }

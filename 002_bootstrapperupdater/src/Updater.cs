@@ -29,7 +29,11 @@ namespace bootstrapper.updater
             this.localDir = localDir;
             versionFileRootUrl = versionFileRootUrl.EndsWith("/") ? versionFileRootUrl : versionFileRootUrl + "/";
             string remoteVersionFilePath = versionFileRootUrl + "VERSION";
-            string version = new System.Net.Http.HttpClient().GetStringAsync(remoteVersionFilePath).Result;
+            string version;
+            using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
+            {
+                version = client.GetStringAsync(remoteVersionFilePath).Result.Trim();
+            }
             this.remoteDir = versionFileRootUrl + version + "/";
         }
 
@@ -42,8 +46,11 @@ namespace bootstrapper.updater
 
             //取得远端的manifest.json
             string remoteManifestJsonPath = remoteDir + "manifest.json";
-            WebClient wc = new WebClient();
-            Manifest manifestRemote = Manifest.LoadFromBytes(wc.DownloadData(remoteManifestJsonPath));
+            Manifest manifestRemote;
+            using (WebClient wc = new WebClient())
+            {
+                manifestRemote = Manifest.LoadFromBytes(wc.DownloadData(remoteManifestJsonPath));
+            }
 
             // 读取本版本
             string curLocalVersion = string.Empty;

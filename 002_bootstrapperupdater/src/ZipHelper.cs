@@ -58,15 +58,15 @@ namespace bootstrapper.updater
             }
             finally
             {
-                if (fileWriter != null)
-                {
-                    fileWriter.Close();
-                    fileWriter.Dispose();
-                }
                 if (zips != null)
                 {
                     zips.Close();
                     zips.Dispose();
+                }
+                if (fileWriter != null)
+                {
+                    fileWriter.Close();
+                    fileWriter.Dispose();
                 }
             }
         }
@@ -252,6 +252,7 @@ namespace bootstrapper.updater
                     else
                     {
                         //创建文件
+                        Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                         using (FileStream unzipFileStream = File.Create(filePath)) //解压出来的文件
                         {
                             byte[] buffer = new byte[10240];

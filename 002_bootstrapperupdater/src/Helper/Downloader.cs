@@ -68,6 +68,7 @@ namespace bootstrapper.updater.Helper
 
             client1.DownloadFileCompleted += ((s1, e1) =>
             {
+                client1.Dispose();
                 try {
                     if (e1.Error != null)
                     {
