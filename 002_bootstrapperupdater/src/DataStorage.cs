@@ -52,11 +52,7 @@ namespace bootstrapper.updater
         {
             string jsonStr = JsonConvert.SerializeObject(obj);
 
-            string sFilePath = FileUtils.GetFilePath(fileName);
-            if (sFilePath != "" && !Directory.Exists(sFilePath))
-            {
-                Directory.CreateDirectory(sFilePath);
-            }
+            FileUtils.CreateFileDirectory(fileName);
             FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write); //可以写入
 
             try
