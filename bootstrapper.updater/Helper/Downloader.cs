@@ -52,25 +52,24 @@ namespace bootstrapper.updater.Helper
                 return;
             }
             FileUtils.CreateFileDirectory(localFilePath);
-            WebClient client1 = new WebClient();
+            WebClient client = new WebClient();
             Uri remoteUri = new Uri(Path.Combine(RemoteDir, relPath + ".zip"));
 
-            client1.DownloadProgressChanged += ((s1, e1) =>
+            client.DownloadProgressChanged += ((s, e) =>
             {
-                CalulateCurrentTotalPercent(currentIndex, e1.ProgressPercentage);
                 OnTotalProgressChanged?.Invoke(this,
                     new TotalProgressChangedEventArgs()
                     {
                         Finished = false,
-                        Percent = CalulateCurrentTotalPercent(currentIndex, e1.ProgressPercentage)
+                        Percent = CalulateCurrentTotalPercent(currentIndex, e.ProgressPercentage)
                     });
             });
 
-            client1.DownloadFileCompleted += ((s1, e1) =>
+            client.DownloadFileCompleted += ((s, e) =>
             {
-                client1.Dispose();
+                client.Dispose();
                 try {
-                    if (e1.Error != null)
+                    if (e.Error != null)
                     {
                         if (triedTimes == MAX_TRY_TIMES)
                         {
@@ -82,7 +81,7 @@ namespace bootstrapper.updater.Helper
                             DownloadNextFile(currentIndex, triedTimes);
                         }
                     }
-                    else if (!e1.Cancelled)
+                    else if (!e.Cancelled)
                     {
                         ZipHelper ziper = new ZipHelper();
                         ziper.UnZipFile(localFilePath, new FileInfo(Path.Combine(LocalDir, relPath)).DirectoryName);
@@ -115,7 +114,7 @@ namespace bootstrapper.updater.Helper
                     OnDownloadFailed?.Invoke(this, new EventArgs());
                 }
             });
-            client1.DownloadFileAsync(remoteUri, localFilePath);
+            client.DownloadFileAsync(remoteUri, localFilePath);
         }
     }
 }
