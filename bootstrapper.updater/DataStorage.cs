@@ -43,9 +43,7 @@ namespace bootstrapper.updater
                 return null;
             }
 
-            T obj = JsonConvert.DeserializeObject<T>(jsonStr);
-
-            return obj;
+            return JsonConvert.DeserializeObject<T>(jsonStr);
         }
 
         public void SaveToJsonFile(object obj, string fileName)
@@ -81,9 +79,9 @@ namespace bootstrapper.updater
 
                 if (bytes.Length > 3 && bytes[0] == 0xEF)
                 {
-                    bytes[0] = (byte)0x20;
-                    bytes[1] = (byte)0x20;
-                    bytes[2] = (byte)0x20;
+                    bytes[0] = 0x20;
+                    bytes[1] = 0x20;
+                    bytes[2] = 0x20;
                 }
 
                 return Encoding.UTF8.GetString(bytes);

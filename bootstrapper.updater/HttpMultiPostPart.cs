@@ -66,10 +66,9 @@ namespace bootstrapper.updater
 
         public override string ToHead()
         {
-            string head = string.Format(
+            return string.Format(
                 "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: application/octet-stream\r\n\r\n",
                 Name, fileName);
-            return head;
         }
 
         public override string ToData()
@@ -106,10 +105,9 @@ namespace bootstrapper.updater
 
         public override string ToHead()
         {
-            string head = string.Format(
+            return string.Format(
                 "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: application/octet-stream\r\n\r\n",
                 Name, fileName);
-            return head;
         }
 
         public override string ToData()
